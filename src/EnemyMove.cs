@@ -1,0 +1,82 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class EnemyMove : MonoBehaviour
+{
+	public Transform Player;
+
+	public int MoveSpeed = 4;
+
+	public int MinDist = 5;
+
+	public int MaxDist = 10;
+
+	public GameObject gun;
+
+	public bool ieksa;
+
+	public int dzivibas = 4;
+
+	public GUISkin guiSkin;
+
+	public virtual void OnGUI()
+	{
+		if (!(Vector3.Distance(transform.position, Player.position) > (float)MaxDist))
+		{
+			GUI.skin = guiSkin;
+			GUI.Label(new Rect(Screen.width / 2 - 20, 400f, 200f, 30f), RuntimeServices.op_Addition("Shauj! Dzivibas: ", dzivibas));
+		}
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		Kill();
+		transform.LookAt(Player);
+		if (!(Vector3.Distance(transform.position, Player.position) > (float)MaxDist) && !(Vector3.Distance(transform.position, Player.position) < (float)MinDist))
+		{
+			transform.position = transform.position + transform.forward * (float)MoveSpeed * Time.deltaTime;
+			ieksa = false;
+			// This branch re-schedules Minus on every frame spent at MinDist, so drain callbacks
+			// pile up over time.
+			if (!(Vector3.Distance(transform.position, Player.position) > (float)MinDist))
+			{
+				ieksa = true;
+				InvokeRepeating("Minus", 0f, 1f);
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// Each entry of a Gun-tagged collider removes one of the 4 lives.
+		if (other.tag == "Gun")
+		{
+			dzivibas--;
+		}
+	}
+
+	public virtual void Kill()
+	{
+		// Destroys the enemy and awards 50 score the first frame lives reach zero or less.
+		if (dzivibas <= 0)
+		{
+			ScoreSystem.myScore += 50;
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void Minus()
+	{
+		bool flag = true;
+		if (ieksa == flag)
+		{
+			ScoreSystem.dziviba--;
+		}
+	}
+}

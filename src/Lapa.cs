@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Lapa : MonoBehaviour
+{
+	public Transform Player;
+
+	public int MinDist = 2;
+
+	public bool ieksa;
+
+	public int ID;
+
+	public AudioSource SavaksanasSkanja;
+
+	public virtual void Start()
+	{
+		Player = GameObject.Find("FPSController").transform;
+	}
+
+	public virtual void Update()
+	{
+		// ieksa is true only at distance exactly MinDist, and it is not updated while closer than
+		// MinDist.
+		if (!(Vector3.Distance(transform.position, Player.position) < (float)MinDist))
+		{
+			ieksa = false;
+			if (!(Vector3.Distance(transform.position, Player.position) > (float)MinDist))
+			{
+				ieksa = true;
+			}
+		}
+	}
+
+	public virtual void OnMouseUpAsButton()
+	{
+		// Collection is not removed after a click, so each further click adds score and page count
+		// again.
+		if (!ieksa)
+		{
+			ScoreSystem.myScore += 10;
+			ScoreSystem.LapasSkaits++;
+			LapaLoad.Check = ID;
+			AudioSource component = SavaksanasSkanja.GetComponent<AudioSource>();
+			component.Play();
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Svece : MonoBehaviour
+{
+    public Transform Player;
+    public int MinDist = 2;
+    public bool ieksa;
+    public int ID;
+
+
+
+    // Use this for initialization
+    void Start()
+    {
+        // Looks up the player by the object name "FPSController". Renaming that object breaks the
+        // lookup.
+        Player = GameObject.Find("FPSController").transform;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // When the distance is below MinDist, ieksa keeps its previous value. Otherwise it becomes
+        // true only at exactly MinDist.
+        if (!(Vector3.Distance(transform.position, Player.position) < MinDist))
+        {
+            ieksa = false;
+            if (!(Vector3.Distance(transform.position, Player.position) > MinDist))
+            {
+                ieksa = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Nothing here disables the candle after collection. Every accepted click adds 400 score and
+    /// another candle.
+    /// </summary>
+    private void OnMouseUpAsButton()
+    {
+        if (ieksa == false)
+        {
+            ScoreSystem.myScore += 400;
+            ScoreSystem.SvecesSkaits++;
+            LapaLoad.CheckSveces = ID;
+        }
+    }
+}
