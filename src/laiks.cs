@@ -425,13 +425,14 @@ public class laiks : MonoBehaviour
 
     public virtual void Submarine() => UnityEngine.Object.Instantiate((UnityEngine.Object) this.SubmarineObj);
 
+    public virtual void JumpSkanjaPalaist() => UnityEngine.Object.Instantiate((UnityEngine.Object) this.JumpSkanja);
+
     public virtual void Main()
     {
         // Schedules by method name; the repeat intervals of the second and third calls are picked
         // once here, not per repetition.
         this.InvokeRepeating("SpokuSpawns", 0, 20);
-        // No method named JumpSkanja exists here, only a field of that name.
-        this.InvokeRepeating("JumpSkanja", UnityEngine.Random.Range(5, 30), UnityEngine.Random.Range(5, 30));
+        this.InvokeRepeating("JumpSkanjaPalaist", UnityEngine.Random.Range(5, 30), UnityEngine.Random.Range(5, 30));
         this.InvokeRepeating("Submarine", 0, UnityEngine.Random.Range(15f, 30f));
     }
 }
