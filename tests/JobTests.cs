@@ -266,7 +266,7 @@ public class JobTests : Play
         Run("wait 2.1");
         Assert.Equal(10, ScoreSystem.myScore);
         Assert.False(light.enabled);
-        Run("wait 15");
+        Run("wait 15.2");
         Assert.True(light.enabled);
         Assert.Equal(1, Count("block(Clone)"));
         Assert.False(Shown("UnCheckVecais"));

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -7,40 +8,51 @@ public class RuleTests : Play
     [Fact]
     public void GhostWavesKeepToEachLevelsCaps()
     {
+        // Per level, the most ghosts of each type (GhostLounch..GhostLounch6) alive for one more to
+        // spawn; - where that type never spawns.
+        string[] caps = { "1-----", "2-----", "20----", "21----", "210---", "121---", "0210--", "-220--", "-131--", "--310-",
+            "--221-", "--331-", "--332-", "--3220", "--3321", "--3331", "--3332", "--4432", "--4433", "--4444" };
         var clock = Script<laiks>();
-        laiks.Cik1 = 1;
-        clock.SpokuSpawns();
-        laiks.Cik1 = 2;
-        clock.SpokuSpawns();
-        Assert.Equal(1, Count("GhostLounch(Clone)"));
-        laiks.LevelUp = 20;
-        laiks.Cik3 = laiks.Cik4 = laiks.Cik5 = 5;
-        laiks.Cik6 = 4;
-        clock.SpokuSpawns();
-        laiks.Cik6 = 5;
-        clock.SpokuSpawns();
-        Assert.Equal((1, 0), (Count("GhostLounch6(Clone)"), Count("GhostLounch5(Clone)")));
-        laiks.Cik6 = 0;
+        var cik = Enumerable.Range(1, 6).Select(n => typeof(laiks).GetField("Cik" + n)).ToArray();
+        for (int level = 1; level <= 20; level++)
+        {
+            laiks.LevelUp = level;
+            foreach (int over in new[] { 0, 1 })
+            {
+                var cap = caps[level - 1];
+                for (int n = 0; n < 6; n++)
+                    cik[n].SetValue(null, cap[n] == '-' ? 0 : cap[n] - '0' + over);
+                int before = Engine.Scene.Count();
+                clock.SpokuSpawns();
+                var expected = Enumerable.Range(0, 6).Where(n => over == 0 && cap[n] != '-')
+                    .Select(n => n == 0 ? "GhostLounch(Clone)" : $"GhostLounch{n + 1}(Clone)");
+                Assert.Equal(expected, Engine.Scene.Skip(before).Select(o => o.name));
+            }
+        }
+        laiks.Cik3 = laiks.Cik4 = laiks.Cik5 = laiks.Cik6 = 0;
+        int spawned = Engine.Scene.Count();
         LastRitual.LastRituals = 1;
         clock.SpokuSpawns();
         LastRitual.LastRituals = 0;
         laiks.LevelUp = 21;
         clock.SpokuSpawns();
-        Assert.Equal(1, Count("GhostLounch6(Clone)"));
+        Assert.Equal(spawned, Engine.Scene.Count());
     }
 
     [Fact]
     public void LevelsNeverGoDownNorPastTwenty()
     {
         var clock = Script<laiks>();
-        laiks.LevelUp = 5;
-        laiks.CurrentLvl = 8;
-        clock.CurLVL();
-        Assert.Equal(8, laiks.CurrentLvl);
-        laiks.LevelUp = 9;
-        clock.CurLVL();
-        Assert.Equal(9, laiks.CurrentLvl);
-        laiks.LevelUp = 20;
+        for (int level = 1; level <= 20; level++)
+        {
+            laiks.LevelUp = level;
+            laiks.CurrentLvl = level + 1;
+            clock.CurLVL();
+            Assert.Equal(level + 1, laiks.CurrentLvl);
+            laiks.CurrentLvl = level - 1;
+            clock.CurLVL();
+            Assert.Equal(level, laiks.CurrentLvl);
+        }
         clock.LevelUP();
         Assert.Equal((20, 0), (laiks.LevelUp, ScoreSystem.myScore));
         laiks.LevelUp = 19;
