@@ -218,9 +218,7 @@ public class JobTests : Play
         Run("wait 1");
         Assert.False(Pogas.nodzest);
 
-        var lamp = At("SensLampa");
-        var player = At("FPSController").position;
-        Assert.True(Vector3.Distance(lamp.position + lamp.forward * Vector3.Distance(lamp.position, player), player) < 0.01f);
+        Assert.True(FacesPlayer("SensLampa"));
     }
 
     [Fact]
@@ -309,9 +307,7 @@ public class JobTests : Play
         Assert.Equal("texture1", texture.mainTexture.name);
         Assert.Equal(1, Engine.Played.Count(sound => sound == "ImpactAudio"));
 
-        var tree = At("tree");
-        var player = At("FPSController").position;
-        Assert.True(Vector3.Distance(tree.position + tree.forward * Vector3.Distance(tree.position, player), player) < 0.01f);
+        Assert.True(FacesPlayer("tree"));
         Run("wait 2.7");
         Assert.Equal(0, Count("Voice0(Clone)"));
         Run("wait 2.5");

@@ -49,6 +49,14 @@ public abstract class Play
 
     protected static Transform At(string name) => GameObject.Find(name).transform;
 
+    /// <summary>Whether the object's forward points at the player.</summary>
+    protected static bool FacesPlayer(string name)
+    {
+        var looking = At(name);
+        var player = At("FPSController").position;
+        return Vector3.Distance(looking.position + looking.forward * Vector3.Distance(looking.position, player), player) < 0.01f;
+    }
+
     protected static GameObject Spawn(GameObject prefab, float x, float y, float z)
     {
         var copy = UnityEngine.Object.Instantiate(prefab);
