@@ -54,6 +54,7 @@ public static class Program
                     moved.transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
                     return words[1] + " at " + moved.transform.position;
                 case "show":
+                    Engine.Frame();
                     var shown = $"HUD: {Text("HUD")}\nclock: {Text("Laiks")}\nlabels: {string.Join(" | ", Engine.Labels)}\n" +
                         $"sounds: {string.Join(", ", Engine.Played)}\nscreen: {Screen.width}x{Screen.height}, quality {QualitySettings.currentLevel}";
                     Engine.Played.Clear();
@@ -75,7 +76,7 @@ public static class Program
         }
     }
 
-    /// <summary>A UI button: the public method of the scene's script of that type.</summary>
+    /// <summary>A UI button: the public method of the scene's script of that type, unless its button is hidden.</summary>
     static string Click(string button)
     {
         var parts = button.Split('.');
@@ -84,6 +85,8 @@ public static class Program
         var method = parts.Length < 2 ? null : type?.GetMethod(parts[1], BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
         if (script == null || method == null)
             return "no such button: " + button;
+        if (Scene.Buttons.TryGetValue(button, out var shownWith) && shownWith.Any(o => !o.activeSelf))
+            return "hidden button: " + button;
         method.Invoke(script, null);
         return "clicked " + button;
     }

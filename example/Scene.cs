@@ -1,12 +1,23 @@
 // The host's part: builds in code the one scene that the Unity editor would load, with every
 // script's references wired as its inspector would set them. Art and sounds are blank placeholders.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Scene
 {
     public static readonly Vector3 Spawn = new Vector3(-50.93f, 14.11f, -54.14f);
+
+    /// <summary>For each handler that only a button calls: that button, then the panels it sits in.</summary>
+    public static readonly Dictionary<string, GameObject[]> Buttons = new Dictionary<string, GameObject[]>();
+
+    static GameObject Button(string handler, GameObject button, params GameObject[] panels)
+    {
+        Buttons[handler] = panels.Prepend(button).ToArray();
+        return button;
+    }
 
     static GameObject Obj(string name, Vector3 at = default, bool active = true)
     {
@@ -50,6 +61,7 @@ public static class Scene
 
     public static void Build()
     {
+        Buttons.Clear();
         var player = Solid("FPSController", Spawn);
         player.tag = "Player";
         var skin = new GUISkin { name = "guiSkin" };
@@ -103,15 +115,15 @@ public static class Scene
         shop.Sensori = sensori;
         shop.Armori = armori;
         shop.pirksanasPogas = pirksanasPogas;
-        shop.MenuPoga = Obj("MenuPoga", active: false);
+        shop.MenuPoga = Button("Pogas.Menu", Obj("MenuPoga", active: false));
         shop.SavePoga = Obj("SavePoga");
         shop.Flangs = Obj("Flangs");
         shop.LVLPanel = lvlPanel;
         shop.Click = click;
-        Series(shop, "LevelB", 1, 20, n => Obj("LevelB" + n, active: false));
-        Series(shop, "GunB", 0, 6, n => Obj("GunB" + n, active: false));
-        Series(shop, "SensorUpB", 1, 3, n => Obj("SensorUpB" + n, active: false));
-        Series(shop, "ArmorUpB", 1, 4, n => Obj("ArmorUpB" + n, active: false));
+        Series(shop, "LevelB", 1, 20, n => Button("Pirksanas.LVL" + n, Obj("LevelB" + n, active: false), lvlPanel));
+        Series(shop, "GunB", 0, 6, n => Button("Pirksanas.Gun" + n, Obj("GunB" + n, active: false), guns, pirksanasPogas));
+        Series(shop, "SensorUpB", 1, 3, n => Button("Pirksanas.Sensor" + n, Obj("SensorUpB" + n, active: false), sensori, pirksanasPogas));
+        Series(shop, "ArmorUpB", 1, 4, n => Button("Pirksanas.Armor" + n, Obj("ArmorUpB" + n, active: false), armori, pirksanasPogas));
 
         var zhurnalsObj = Obj("Zhurnals", active: false);
         var zhurnals = zhurnalsObj.AddComponent<Zhurnals>();

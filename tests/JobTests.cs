@@ -18,7 +18,9 @@ public class JobTests : Play
         Assert.True(Shown("LvlPanel"));
         Assert.True(Shown("LevelB1"));
         Assert.False(Shown("LevelB2"));
-        Run("click laiks.Starts", "click Pirksanas.LVL3", "wait 1");
+        Assert.Equal("hidden button: Pirksanas.LVL2", Run("click Pirksanas.LVL2"));
+        laiks.CurrentLvl = 3;
+        Run("wait 0.1", "click laiks.Starts", "click Pirksanas.LVL3", "wait 1");
         Assert.Equal(3, laiks.LevelUp);
         Assert.False(Shown("LvlPanel"));
         Assert.Equal("09:59", Text("Laiks"));
@@ -28,7 +30,7 @@ public class JobTests : Play
     public void DayClockDeathAndLevelUp()
     {
         var player = At("FPSController");
-        Run("click laiks.Starts", "click Pirksanas.LVL1", "click Pogas.LVLClose", "wait 1");
+        Run("wait 0.1", "click laiks.Starts", "click Pirksanas.LVL1", "click Pogas.LVLClose", "wait 1");
         Assert.Equal("09:59", Text("Laiks"));
         player.position = new Vector3(0f, 0f, 0f);
         ScoreSystem.dziviba = 0;
@@ -111,21 +113,22 @@ public class JobTests : Play
         Run("enter Pirksanas");
         Assert.True(Shown("MenuPoga"));
         Assert.False(Shown("Flangs"));
-        Run("click Pogas.Menu", "click Pogas.Guns");
+        ScoreSystem.myScore = 1000;
+        Run("click Pogas.Menu", "click Pogas.Guns", "wait 0.1", "click Pirksanas.Gun3");
         Assert.True(Shown("pirksanasPogas"));
         Assert.True(Shown("Guns"));
-        Run("click Pogas.Sensori");
+        Run("click Pogas.Sensori", "click Pirksanas.Sensor2");
         Assert.True(Shown("Sensori"));
         Assert.False(Shown("Guns"));
-        Run("click Pogas.Armor");
+        Run("click Pogas.Armor", "click Pirksanas.Armor4", "wait 0.1");
         Assert.True(Shown("Armori"));
         Assert.False(Shown("Sensori"));
-        ScoreSystem.myScore = 1000;
-        Run("click Pirksanas.Gun3", "click Pirksanas.Sensor2", "click Pirksanas.Armor4", "wait 0.1");
         Assert.Equal((3, 2, 4), (Pirksanas.GunUp, Pirksanas.SensorUp, Pirksanas.ArmorUp));
         Assert.Equal((0, 10), (ScoreSystem.myScore, ScoreSystem.Armor));
         Assert.True(Shown("GunB0"));
         Assert.False(Shown("GunB1"));
+        Assert.Equal("hidden button: Pirksanas.Armor1", Run("click Pirksanas.Armor1"));
+        Assert.Equal((0, 10), (ScoreSystem.myScore, ScoreSystem.Armor));
         Run("exit Pirksanas");
         Assert.False(Shown("MenuPoga"));
         Assert.False(Shown("pirksanasPogas"));
@@ -160,8 +163,8 @@ public class JobTests : Play
     [Fact]
     public void SavesOutliveTheProgram()
     {
-        Run("click laiks.Starts", "click Pirksanas.LVL4", "wait 1");
         laiks.CurrentLvl = 5;
+        Run("wait 0.1", "click laiks.Starts", "click Pirksanas.LVL4", "wait 1");
         (Pirksanas.GunUp, Pirksanas.ArmorUp, Pirksanas.SensorUp) = (2, 3, 1);
         (ScoreSystem.myScore, ScoreSystem.LapasSkaits) = (750, 12);
         Run("click laiks.Save", "click Pirksanas.Save", "click ScoreSystem.Save");

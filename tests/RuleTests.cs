@@ -63,7 +63,7 @@ public class RuleTests : Play
     [Fact]
     public void TheDayEndsOnlyOnceTheClockPassesZero()
     {
-        Run("click laiks.Starts", "click Pirksanas.LVL1");
+        Run("wait 0.1", "click laiks.Starts", "click Pirksanas.LVL1");
         Script<laiks>().startTime = 0.5f;
         Run("wait 1.2");
         Assert.Equal(1, laiks.LevelUp);
@@ -97,12 +97,13 @@ public class RuleTests : Play
     [Fact]
     public void ArmourAddsOnTheHeldTierAndRestartsOnAnother()
     {
-        Run("click Pirksanas.Armor1", "click Pirksanas.Armor1");
-        Assert.Equal((20, -200), (ScoreSystem.Armor, ScoreSystem.myScore));
+        ScoreSystem.myScore = 500;
+        Run("enter Pirksanas", "click Pogas.Menu", "click Pogas.Armor", "wait 0.1", "click Pirksanas.Armor1", "click Pirksanas.Armor1");
+        Assert.Equal((20, 300), (ScoreSystem.Armor, ScoreSystem.myScore));
         Run("click Pirksanas.Armor2");
-        Assert.Equal((10, -350, 2), (ScoreSystem.Armor, ScoreSystem.myScore, Pirksanas.ArmorUp));
+        Assert.Equal((10, 150, 2), (ScoreSystem.Armor, ScoreSystem.myScore, Pirksanas.ArmorUp));
         Run("click Pirksanas.Armor2");
-        Assert.Equal((20, -500), (ScoreSystem.Armor, ScoreSystem.myScore));
+        Assert.Equal((20, 0), (ScoreSystem.Armor, ScoreSystem.myScore));
     }
 
     [Fact]
@@ -148,7 +149,7 @@ public class RuleTests : Play
     [Fact]
     public void ButtonsFollowPricesAndLevelsReached()
     {
-        Run("click Pogas.Menu");
+        Run("enter Pirksanas", "click Pogas.Menu");
         ScoreSystem.myScore = 199;
         laiks.CurrentLvl = 2;
         Run("wait 0.1");
