@@ -18,12 +18,8 @@ public class DevilMove : MonoBehaviour
 
 	public bool bija;
 
-	/// <summary>
-	/// ieksa is static, so every DevilMove shares it; the last one updated decides whether all of
-	/// them drain health.
-	/// </summary>
 	[NonSerialized]
-	public static int ieksa;
+	public int ieksa;
 
 	public int dzivibas = 100;
 

@@ -17,6 +17,8 @@ public class EnemyMove : MonoBehaviour
 
 	public bool ieksa;
 
+	public bool bija;
+
 	public int dzivibas = 4;
 
 	public GUISkin guiSkin;
@@ -42,12 +44,14 @@ public class EnemyMove : MonoBehaviour
 		{
 			transform.position = transform.position + transform.forward * (float)MoveSpeed * Time.deltaTime;
 			ieksa = false;
-			// This branch re-schedules Minus on every frame spent at MinDist, so drain callbacks
-			// pile up over time.
 			if (!(Vector3.Distance(transform.position, Player.position) > (float)MinDist))
 			{
 				ieksa = true;
-				InvokeRepeating("Minus", 0f, 1f);
+				if (!bija)
+				{
+					InvokeRepeating("Minus", 0f, 1f);
+					bija = true;
+				}
 			}
 		}
 	}

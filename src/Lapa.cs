@@ -21,8 +21,7 @@ public class Lapa : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// ieksa is true only at distance exactly MinDist, and it is not updated while closer than
-		// MinDist.
+		// ieksa is true while the player is within MinDist.
 		if (!(Vector3.Distance(transform.position, Player.position) < (float)MinDist))
 		{
 			ieksa = false;
@@ -31,13 +30,17 @@ public class Lapa : MonoBehaviour
 				ieksa = true;
 			}
 		}
+		else
+		{
+			ieksa = true;
+		}
 	}
 
 	public virtual void OnMouseUpAsButton()
 	{
 		// Collection is not removed after a click, so each further click adds score and page count
 		// again.
-		if (!ieksa)
+		if (ieksa)
 		{
 			ScoreSystem.myScore += 10;
 			ScoreSystem.LapasSkaits++;

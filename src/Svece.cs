@@ -21,8 +21,7 @@ public class Svece : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // When the distance is below MinDist, ieksa keeps its previous value. Otherwise it becomes
-        // true only at exactly MinDist.
+        // ieksa is true while the player is within MinDist.
         if (!(Vector3.Distance(transform.position, Player.position) < MinDist))
         {
             ieksa = false;
@@ -30,6 +29,10 @@ public class Svece : MonoBehaviour
             {
                 ieksa = true;
             }
+        }
+        else
+        {
+            ieksa = true;
         }
     }
 
@@ -39,7 +42,7 @@ public class Svece : MonoBehaviour
     /// </summary>
     private void OnMouseUpAsButton()
     {
-        if (ieksa == false)
+        if (ieksa == true)
         {
             ScoreSystem.myScore += 400;
             ScoreSystem.SvecesSkaits++;

@@ -91,7 +91,8 @@ public class laiks : MonoBehaviour
             AudioSource component = (AudioSource) this.Click.GetComponent<AudioSource>();
             component.Play();
             ScoreSystem.dziviba = 100;
-            DevilMove.ieksa = 0;
+            foreach (DevilMove devil in UnityEngine.Object.FindObjectsOfType<DevilMove>())
+                devil.ieksa = 0;
         }
         // The end of the day is only reached once guiTime goes negative, because minutes truncates
         // to 0 and seconds to -1 only after the deadline passes; e.g. guiTime -0.5 gives minutes 0
@@ -152,10 +153,9 @@ public class laiks : MonoBehaviour
 
     public virtual void Load()
     {
-        // Missing keys default to 0, so with no save the timer is already expired and LevelUp is
-        // 0, which matches no spawn level.
-        this.save = PlayerPrefs.GetInt("save", 0);
-        laiks.LevelUp = PlayerPrefs.GetInt("MyLevel", 0);
+        // With no save, a full 600-second day on level 1.
+        this.save = PlayerPrefs.GetInt("save", 600);
+        laiks.LevelUp = PlayerPrefs.GetInt("MyLevel", 1);
         // The saved remaining seconds are reapplied relative to the current Time.time.
         this.startTime = (float) ((double) Time.time + (double) this.save);
         this.textField = (Text) (object) this.GetComponent(typeof (Text));

@@ -17,6 +17,10 @@ namespace UnityEngine
 
         /// <summary>The GameObject leaves the scene at the end of the frame.</summary>
         public static void Destroy(Object obj) => Engine.destroyed.Add((GameObject)obj);
+
+        /// <summary>The scripts of that type on the active scene objects.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            Engine.scene.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToArray();
     }
 
     public class GameObject : Object

@@ -96,6 +96,13 @@ public class JobTests : Play
         Run("click Pogas.Sist", "wait 0.1");
         Assert.Equal(80, Script<EnemyMove2Red>().dzivibas);
 
+        for (int frame = 0; frame < 3; frame++)
+        {
+            At("EnemyMove").position = Scene.Spawn + new Vector3(0f, 0f, -5.05f);
+            Run("wait 0.02");
+        }
+        Run("wait 0.5");
+        Assert.Equal(99, ScoreSystem.dziviba);
         At("EnemyMove").position = Scene.Spawn + new Vector3(0f, 0f, -4f);
         Run("wait 0.1");
         Assert.Contains("Shauj! Dzivibas: 4", Engine.Labels);
@@ -182,7 +189,12 @@ public class JobTests : Play
     [Fact]
     public void PagesCandlesAndTheCoinAreCollected()
     {
-        Run("wait 0.1", "mouse Lapa2", "mouse Svece1", "enter CoinPickup", "wait 0.1");
+        Run("wait 0.1", "mouse Lapa2", "mouse Svece1");
+        Assert.Equal(0, ScoreSystem.myScore);
+        At("FPSController").position = Scene.Spawn + new Vector3(6f, 0f, 2f);
+        Run("wait 0.1", "mouse Lapa2");
+        At("FPSController").position = Scene.Spawn + new Vector3(3f, 0f, -2f);
+        Run("wait 0.1", "mouse Svece1", "enter CoinPickup", "wait 0.1");
         Assert.Equal(420, ScoreSystem.myScore);
         Assert.Equal((1, 1), (ScoreSystem.LapasSkaits, ScoreSystem.SvecesSkaits));
         Assert.Equal((2, 1), (LapaLoad.Check, LapaLoad.CheckSveces));

@@ -87,6 +87,7 @@ public class RuleTests : Play
         Pirksanas.ArmorUp = 2;
         ScoreSystem.Armor = 10;
         devil.transform.position = Scene.Spawn + new Vector3(0f, 0f, 1.05f);
+        Spawn(Script<laiks>().GhostLounch, 0f, 0f, -6.9f);
         Run("wait 0.5");
         Assert.Equal((94, 6), (ScoreSystem.dziviba, ScoreSystem.Armor));
         Pirksanas.ArmorUp = 0;
