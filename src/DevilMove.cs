@@ -102,43 +102,37 @@ public class DevilMove : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Fading uses exact equality, so a hit that skips 90, 70, 60, 50 or 30 leaves the alpha
 		// unchanged.
 		if (dzivibas == 90)
 		{
-			float a = 0.9f;
 			Color color = GetComponent<Renderer>().material.color;
-			color.a = a;
+			color.a = 0.9f;
 			GetComponent<Renderer>().material.color = color;
 		}
 		if (dzivibas == 70)
 		{
-			float a = 0.8f;
-			Color color4 = GetComponent<Renderer>().material.color;
-			color4.a = a;
-			GetComponent<Renderer>().material.color = color4;
+			Color color = GetComponent<Renderer>().material.color;
+			color.a = 0.8f;
+			GetComponent<Renderer>().material.color = color;
 		}
 		if (dzivibas == 60)
 		{
-			float a = 0.7f;
-			Color color7 = GetComponent<Renderer>().material.color;
-			color7.a = a;
-			GetComponent<Renderer>().material.color = color7;
+			Color color = GetComponent<Renderer>().material.color;
+			color.a = 0.7f;
+			GetComponent<Renderer>().material.color = color;
 		}
 		if (dzivibas == 50)
 		{
-			float a = 0.5f;
-			Color color10 = GetComponent<Renderer>().material.color;
-			color10.a = a;
-			GetComponent<Renderer>().material.color = color10;
+			Color color = GetComponent<Renderer>().material.color;
+			color.a = 0.5f;
+			GetComponent<Renderer>().material.color = color;
 		}
 		if (dzivibas == 30)
 		{
-			float a = 0.2f;
-			Color color13 = GetComponent<Renderer>().material.color;
-			color13.a = a;
-			GetComponent<Renderer>().material.color = color13;
+			Color color = GetComponent<Renderer>().material.color;
+			color.a = 0.2f;
+			GetComponent<Renderer>().material.color = color;
 		}
 		GunUp = Pirksanas.GunUp;
 		ArmorUp = Pirksanas.ArmorUp;
@@ -147,7 +141,7 @@ public class DevilMove : MonoBehaviour
 		transform.position = transform.position + transform.forward * StandartSpeed * Time.deltaTime;
 		// One click (Pogas.iesists) counts as one hit and is cleared here, so a second enemy in
 		// range in the same frame takes no damage from it.
-		if (Vector3.Distance(transform.position, Player.position) <= (float)KillDist && Pogas.iesists == flag)
+		if (Vector3.Distance(transform.position, Player.position) <= KillDist && Pogas.iesists)
 		{
 			Pogas.iesists = false;
 			// Damage per hit comes from GunUp0 to GunUp6 for the matching Pirksanas.GunUp level;
@@ -183,11 +177,11 @@ public class DevilMove : MonoBehaviour
 		}
 		// Inside the band MinDist to MaxDist the enemy adds UzbrukumaSpeed on top of the base
 		// StandartSpeed drift.
-		if (!(Vector3.Distance(transform.position, Player.position) > (float)MaxDist) && !(Vector3.Distance(transform.position, Player.position) < (float)MinDist))
+		if (!(Vector3.Distance(transform.position, Player.position) > MaxDist) && !(Vector3.Distance(transform.position, Player.position) < MinDist))
 		{
-			transform.position = transform.position + transform.forward * (float)UzbrukumaSpeed * Time.deltaTime;
+			transform.position = transform.position + transform.forward * UzbrukumaSpeed * Time.deltaTime;
 			ieksa = 0;
-			if (!(Vector3.Distance(transform.position, Player.position) > (float)MinDist))
+			if (!(Vector3.Distance(transform.position, Player.position) > MinDist))
 			{
 				ieksa = 1;
 				// bija makes sure Minus is scheduled only once, ticking every second for the

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -25,10 +24,10 @@ public class EnemyMove : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (!(Vector3.Distance(transform.position, Player.position) > (float)MaxDist))
+		if (!(Vector3.Distance(transform.position, Player.position) > MaxDist))
 		{
 			GUI.skin = guiSkin;
-			GUI.Label(new Rect(Screen.width / 2 - 20, 400f, 200f, 30f), RuntimeServices.op_Addition("Shauj! Dzivibas: ", dzivibas));
+			GUI.Label(new Rect(Screen.width / 2 - 20, 400f, 200f, 30f), "Shauj! Dzivibas: " + dzivibas);
 		}
 	}
 
@@ -40,11 +39,11 @@ public class EnemyMove : MonoBehaviour
 	{
 		Kill();
 		transform.LookAt(Player);
-		if (!(Vector3.Distance(transform.position, Player.position) > (float)MaxDist) && !(Vector3.Distance(transform.position, Player.position) < (float)MinDist))
+		if (!(Vector3.Distance(transform.position, Player.position) > MaxDist) && !(Vector3.Distance(transform.position, Player.position) < MinDist))
 		{
-			transform.position = transform.position + transform.forward * (float)MoveSpeed * Time.deltaTime;
+			transform.position = transform.position + transform.forward * MoveSpeed * Time.deltaTime;
 			ieksa = false;
-			if (!(Vector3.Distance(transform.position, Player.position) > (float)MinDist))
+			if (!(Vector3.Distance(transform.position, Player.position) > MinDist))
 			{
 				ieksa = true;
 				if (!bija)
@@ -77,8 +76,7 @@ public class EnemyMove : MonoBehaviour
 
 	public virtual void Minus()
 	{
-		bool flag = true;
-		if (ieksa == flag)
+		if (ieksa)
 		{
 			ScoreSystem.dziviba--;
 		}

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -31,10 +30,10 @@ public class EnemyMove2 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (!(Vector3.Distance(transform.position, Player.position) > (float)KillDist))
+		if (!(Vector3.Distance(transform.position, Player.position) > KillDist))
 		{
 			GUI.skin = guiSkin;
-			GUI.Label(new Rect(Screen.width / 2 - 20, 400f, 200f, 30f), RuntimeServices.op_Addition("Buries! Dzivibas: ", dzivibas));
+			GUI.Label(new Rect(Screen.width / 2 - 20, 400f, 200f, 30f), "Buries! Dzivibas: " + dzivibas);
 		}
 	}
 
@@ -45,14 +44,13 @@ public class EnemyMove2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		GunUp = Pirksanas.GunUp;
 		ArmorUp = Pirksanas.ArmorUp;
 		Kill();
 		transform.LookAt(Player);
 		// Constant 0.2 per second creep toward the player, applied regardless of distance.
 		transform.position = transform.position + transform.forward * 0.2f * Time.deltaTime;
-		if (Vector3.Distance(transform.position, Player.position) <= (float)KillDist && Pogas.iesists == flag)
+		if (Vector3.Distance(transform.position, Player.position) <= KillDist && Pogas.iesists)
 		{
 			Pogas.iesists = false;
 			// Damage per click is 10, 20 or 40 for GunUp 0, 1 or 2, so a 100-life enemy takes 10,
@@ -70,11 +68,11 @@ public class EnemyMove2 : MonoBehaviour
 				dzivibas -= 40;
 			}
 		}
-		if (!(Vector3.Distance(transform.position, Player.position) > (float)MaxDist) && !(Vector3.Distance(transform.position, Player.position) < (float)MinDist))
+		if (!(Vector3.Distance(transform.position, Player.position) > MaxDist) && !(Vector3.Distance(transform.position, Player.position) < MinDist))
 		{
-			transform.position = transform.position + transform.forward * (float)MoveSpeed * Time.deltaTime;
+			transform.position = transform.position + transform.forward * MoveSpeed * Time.deltaTime;
 			ieksa = false;
-			if (!(Vector3.Distance(transform.position, Player.position) > (float)MinDist))
+			if (!(Vector3.Distance(transform.position, Player.position) > MinDist))
 			{
 				ieksa = true;
 				if (!bija)
@@ -99,8 +97,7 @@ public class EnemyMove2 : MonoBehaviour
 
 	public virtual void Minus()
 	{
-		bool flag = true;
-		if (ieksa == flag)
+		if (ieksa)
 		{
 			// Each second in contact the enemy deals 20 in total, shifting from health to Armor as
 			// ArmorUp rises, for example level 2 gives 12 health and 8 armour.

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -31,10 +30,10 @@ public class EnemyMove2Red : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (!(Vector3.Distance(transform.position, Player.position) > (float)KillDist))
+		if (!(Vector3.Distance(transform.position, Player.position) > KillDist))
 		{
 			GUI.skin = guiSkin;
-			GUI.Label(new Rect(Screen.width / 2 - 20, 400f, 200f, 30f), RuntimeServices.op_Addition("Buries! Dzivibas: ", dzivibas));
+			GUI.Label(new Rect(Screen.width / 2 - 20, 400f, 200f, 30f), "Buries! Dzivibas: " + dzivibas);
 		}
 	}
 
@@ -45,13 +44,12 @@ public class EnemyMove2Red : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		GunUp = Pirksanas.GunUp;
 		ArmorUp = Pirksanas.ArmorUp;
 		Kill();
 		transform.LookAt(Player);
 		transform.position = transform.position + transform.forward * 0.2f * Time.deltaTime;
-		if (Vector3.Distance(transform.position, Player.position) <= (float)KillDist && Pogas.iesists == flag)
+		if (Vector3.Distance(transform.position, Player.position) <= KillDist && Pogas.iesists)
 		{
 			Pogas.iesists = false;
 			// This red variant takes half damage: 5, 10 or 20 per click, so 20, 10 or 5 hits at
@@ -69,12 +67,12 @@ public class EnemyMove2Red : MonoBehaviour
 				dzivibas -= 20;
 			}
 		}
-		if (!(Vector3.Distance(transform.position, Player.position) > (float)MaxDist) && !(Vector3.Distance(transform.position, Player.position) < (float)MinDist))
+		if (!(Vector3.Distance(transform.position, Player.position) > MaxDist) && !(Vector3.Distance(transform.position, Player.position) < MinDist))
 		{
 			// Faster in-band pursuit, at 3 units per second, than EnemyMove2.
-			transform.position = transform.position + transform.forward * (float)MoveSpeed * Time.deltaTime;
+			transform.position = transform.position + transform.forward * MoveSpeed * Time.deltaTime;
 			ieksa = false;
-			if (!(Vector3.Distance(transform.position, Player.position) > (float)MinDist))
+			if (!(Vector3.Distance(transform.position, Player.position) > MinDist))
 			{
 				ieksa = true;
 				if (!bija)
@@ -98,8 +96,7 @@ public class EnemyMove2Red : MonoBehaviour
 
 	public virtual void Minus()
 	{
-		bool flag = true;
-		if (ieksa == flag)
+		if (ieksa)
 		{
 			// Each second in contact it deals 30 in total, for example level 3 gives 12 health and
 			// 18 armour; ArmorUp above 3 does nothing.
