@@ -67,10 +67,9 @@ public class CheckPc : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
 		SensorUp = Pirksanas.SensorUp;
 		dzests = Pogas.nodzest;
-		if (dzests == flag)
+		if (dzests)
 		{
 			alarm.gameObject.SetActive(false);
 		}
@@ -79,11 +78,11 @@ public class CheckPc : MonoBehaviour
 			alarm.gameObject.SetActive(false);
 		}
 		// Level 1 never switches the alarm off here, so it stays on after both leave.
-		if (SensorUp == 1 && (trigS == flag || trigP == flag))
+		if (SensorUp == 1 && (trigS || trigP))
 		{
 			alarm.gameObject.SetActive(true);
 		}
-		if (SensorUp == 2 && (trigS == flag || trigP == flag))
+		if (SensorUp == 2 && (trigS || trigP))
 		{
 			alarm.gameObject.SetActive(true);
 		}
@@ -92,7 +91,7 @@ public class CheckPc : MonoBehaviour
 			alarm.gameObject.SetActive(false);
 		}
 		// At level 3 only a Spoks-tagged collider raises the alarm; the player is ignored.
-		if (SensorUp == 3 && trigS == flag)
+		if (SensorUp == 3 && trigS)
 		{
 			alarm.gameObject.SetActive(true);
 		}

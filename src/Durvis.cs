@@ -39,22 +39,19 @@ public class Durvis : MonoBehaviour
 			if (!enter)
 			{
 				enter = true;
-				AudioSource component = Atvert.GetComponent<AudioSource>();
-				component.Play();
+				Atvert.GetComponent<AudioSource>().Play();
 			}
 			else
 			{
 				enter = false;
-				AudioSource component2 = Aizvert.GetComponent<AudioSource>();
-				component2.Play();
+				Aizvert.GetComponent<AudioSource>().Play();
 			}
 		}
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (enter == flag)
+		if (enter)
 		{
 			// The Lerp factor of deltaTime times smooth gives an easing approach that slows near
 			// the target rather than moving at a fixed speed.

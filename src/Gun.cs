@@ -17,8 +17,7 @@ public class Gun : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Off()
 	{
-		bool flag = true;
-		if (GetComponent<Collider>().enabled == flag)
+		if (GetComponent<Collider>().enabled)
 		{
 			yield return new WaitForSeconds(0.1f);
 			GetComponent<Collider>().enabled = false;

@@ -31,8 +31,7 @@ public class JumpKustiba : MonoBehaviour
 			if (cipars == 1)
 			{
 				palaist();
-				float num = speed * Time.deltaTime;
-				transform.position = Vector3.MoveTowards(transform.position, target.position, num);
+				transform.position = Vector3.MoveTowards(transform.position, target.position, speed * Time.deltaTime);
 			}
 		}
 		else
@@ -47,8 +46,7 @@ public class JumpKustiba : MonoBehaviour
 		// The scare sound plays only once per object lifetime, even across several approaches.
 		if (!skaneja)
 		{
-			AudioSource component = Skarap.GetComponent<AudioSource>();
-			component.Play();
+			Skarap.GetComponent<AudioSource>().Play();
 			skaneja = true;
 		}
 	}

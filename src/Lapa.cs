@@ -22,10 +22,10 @@ public class Lapa : MonoBehaviour
 	public virtual void Update()
 	{
 		// ieksa is true while the player is within MinDist.
-		if (!(Vector3.Distance(transform.position, Player.position) < (float)MinDist))
+		if (!(Vector3.Distance(transform.position, Player.position) < MinDist))
 		{
 			ieksa = false;
-			if (!(Vector3.Distance(transform.position, Player.position) > (float)MinDist))
+			if (!(Vector3.Distance(transform.position, Player.position) > MinDist))
 			{
 				ieksa = true;
 			}
@@ -45,8 +45,7 @@ public class Lapa : MonoBehaviour
 			ScoreSystem.myScore += 10;
 			ScoreSystem.LapasSkaits++;
 			LapaLoad.Check = ID;
-			AudioSource component = SavaksanasSkanja.GetComponent<AudioSource>();
-			component.Play();
+			SavaksanasSkanja.GetComponent<AudioSource>().Play();
 		}
 	}
 }

@@ -230,10 +230,9 @@ public class Pogas : MonoBehaviour
     }
     public void SettingPalnelis()
 	{
-		bool x = true;
 		var audioSource = Click.GetComponent<AudioSource>();
 		audioSource.Play();
-		if (Settingson == x)
+		if (Settingson)
 		{
 			Settings.gameObject.SetActive(false);
 			Settingson = false;

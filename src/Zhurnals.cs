@@ -30,32 +30,28 @@ public class Zhurnals : MonoBehaviour
         this.lapa1.gameObject.SetActive(false);
         // GetComponent on an AudioSource returns an AudioSource on the same GameObject, so this
         // plays the SavaksanasSkanja object's source.
-        AudioSource component = (AudioSource) this.SavaksanasSkanja.GetComponent<AudioSource>();
-        component.Play();
+        this.SavaksanasSkanja.GetComponent<AudioSource>().Play();
         this.lapa2.gameObject.SetActive(true);
     }
 
     public virtual void Lapa2()
     {
         this.lapa2.gameObject.SetActive(false);
-        AudioSource component = (AudioSource) this.SavaksanasSkanja.GetComponent<AudioSource>();
-        component.Play();
+        this.SavaksanasSkanja.GetComponent<AudioSource>().Play();
         this.lapa3.gameObject.SetActive(true);
     }
 
     public virtual void Lapa3()
     {
         this.lapa3.gameObject.SetActive(false);
-        AudioSource component = (AudioSource) this.SavaksanasSkanja.GetComponent<AudioSource>();
-        component.Play();
+        this.SavaksanasSkanja.GetComponent<AudioSource>().Play();
         this.lapa4.gameObject.SetActive(true);
     }
 
     public virtual void Lapa4()
     {
         this.lapa4.gameObject.SetActive(false);
-        AudioSource component = (AudioSource) this.SavaksanasSkanja.GetComponent<AudioSource>();
-        component.Play();
+        this.SavaksanasSkanja.GetComponent<AudioSource>().Play();
         this.lapa5.gameObject.SetActive(true);
     }
 
@@ -66,8 +62,7 @@ public class Zhurnals : MonoBehaviour
     public virtual void Lapa5()
     {
         this.zhurnals.gameObject.SetActive(false);
-        AudioSource component = (AudioSource) this.SavaksanasSkanja.GetComponent<AudioSource>();
-        component.Play();
+        this.SavaksanasSkanja.GetComponent<AudioSource>().Play();
         this.CollectPages.gameObject.SetActive(true);
     }
 

@@ -71,8 +71,8 @@ public class laiks : MonoBehaviour
     public virtual void Starts()
     {
         // A fresh day lasts 600 seconds, i.e. 10:00 on the display.
-        this.startTime = (float) ((double) Time.time + 600.0);
-        this.textField = (Text) (object) this.GetComponent(typeof (Text));
+        this.startTime = Time.time + 600f;
+        this.textField = (Text) this.GetComponent(typeof (Text));
         this.Laiks();
         this.stop = 0;
     }
@@ -81,15 +81,14 @@ public class laiks : MonoBehaviour
     {
         // Death resets the day: stops the clock, opens the level panel, moves the player back to
         // the spawn point and restores health to 100.
-        if ((double) ScoreSystem.dziviba <= 0.0)
+        if (ScoreSystem.dziviba <= 0)
         {
             this.stop = 1;
             laiks.Diena = 1;
             this.LvlPanel.gameObject.SetActive(true);
             Pirksanas.LvlOpen = 1;
             this.Player.transform.position = new Vector3(-50.93f, 14.11f, -54.14f);
-            AudioSource component = (AudioSource) this.Click.GetComponent<AudioSource>();
-            component.Play();
+            this.Click.GetComponent<AudioSource>().Play();
             ScoreSystem.dziviba = 100;
             foreach (DevilMove devil in UnityEngine.Object.FindObjectsOfType<DevilMove>())
                 devil.ieksa = 0;
@@ -130,17 +129,17 @@ public class laiks : MonoBehaviour
     {
         this.guiTime = this.startTime - Time.time;
         // Example: guiTime 125.7 gives minutes 2, seconds 5, fraction 70, text "02:05".
-        this.minutes = (int) ((double) this.guiTime / 60.0);
-        this.seconds = (int) ((double) this.guiTime % 60.0);
-        this.fraction = (int) ((double) this.guiTime * 100.0 % 100.0);
-        this.textTime = string.Format("{0:00}:{1:00}", (object) this.minutes, (object) this.seconds);
+        this.minutes = (int) (this.guiTime / 60.0);
+        this.seconds = (int) (this.guiTime % 60.0);
+        this.fraction = (int) (this.guiTime * 100.0 % 100.0);
+        this.textTime = string.Format("{0:00}:{1:00}", this.minutes, this.seconds);
     }
 
     public virtual void Save()
     {
         // An expired or unstarted timer saves a full 600-second day so loading never starts at
         // zero or below.
-        if ((double) this.guiTime <= 0.0)
+        if (this.guiTime <= 0)
             PlayerPrefs.SetInt("save", 600);
         else
             PlayerPrefs.SetInt("save", (int) this.guiTime);
@@ -158,7 +157,7 @@ public class laiks : MonoBehaviour
         laiks.LevelUp = PlayerPrefs.GetInt("MyLevel", 1);
         // The saved remaining seconds are reapplied relative to the current Time.time.
         this.startTime = (float) ((double) Time.time + (double) this.save);
-        this.textField = (Text) (object) this.GetComponent(typeof (Text));
+        this.textField = (Text) this.GetComponent(typeof (Text));
         laiks.CurrentLvl = PlayerPrefs.GetInt("CurrentLvl", 0);
         laiks.Loads = PlayerPrefs.GetInt("Loads", 0);
         laiks.Diena = PlayerPrefs.GetInt("Diena", 0);
@@ -184,184 +183,184 @@ public class laiks : MonoBehaviour
         if (LastRitual.LastRituals != 0)
             return;
         if (laiks.LevelUp == 1 && laiks.Cik1 <= 1)
-            UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch);
+            UnityEngine.Object.Instantiate(this.GhostLounch);
         if (laiks.LevelUp == 2 && laiks.Cik1 <= 2)
-            UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch);
+            UnityEngine.Object.Instantiate(this.GhostLounch);
         if (laiks.LevelUp == 3)
         {
             if (laiks.Cik1 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch);
+                UnityEngine.Object.Instantiate(this.GhostLounch);
             if (laiks.Cik2 <= 0)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch2);
+                UnityEngine.Object.Instantiate(this.GhostLounch2);
         }
         if (laiks.LevelUp == 4)
         {
             if (laiks.Cik1 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch);
+                UnityEngine.Object.Instantiate(this.GhostLounch);
             if (laiks.Cik2 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch2);
+                UnityEngine.Object.Instantiate(this.GhostLounch2);
         }
         if (laiks.LevelUp == 5)
         {
             if (laiks.Cik1 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch);
+                UnityEngine.Object.Instantiate(this.GhostLounch);
             if (laiks.Cik2 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch2);
+                UnityEngine.Object.Instantiate(this.GhostLounch2);
             if (laiks.Cik3 <= 0)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
         }
         if (laiks.LevelUp == 6)
         {
             if (laiks.Cik1 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch);
+                UnityEngine.Object.Instantiate(this.GhostLounch);
             if (laiks.Cik2 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch2);
+                UnityEngine.Object.Instantiate(this.GhostLounch2);
             if (laiks.Cik3 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
         }
         if (laiks.LevelUp == 7)
         {
             if (laiks.Cik1 <= 0)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch);
+                UnityEngine.Object.Instantiate(this.GhostLounch);
             if (laiks.Cik2 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch2);
+                UnityEngine.Object.Instantiate(this.GhostLounch2);
             if (laiks.Cik3 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 0)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
         }
         if (laiks.LevelUp == 8)
         {
             if (laiks.Cik2 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch2);
+                UnityEngine.Object.Instantiate(this.GhostLounch2);
             if (laiks.Cik3 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 0)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
         }
         if (laiks.LevelUp == 9)
         {
             if (laiks.Cik2 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch2);
+                UnityEngine.Object.Instantiate(this.GhostLounch2);
             if (laiks.Cik3 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
         }
         if (laiks.LevelUp == 10)
         {
             if (laiks.Cik3 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 0)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
         }
         if (laiks.LevelUp == 11)
         {
             if (laiks.Cik3 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
         }
         if (laiks.LevelUp == 12)
         {
             if (laiks.Cik3 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
         }
         if (laiks.LevelUp == 13)
         {
             if (laiks.Cik3 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
         }
         if (laiks.LevelUp == 14)
         {
             if (laiks.Cik3 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
             if (laiks.Cik6 <= 0)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch6);
+                UnityEngine.Object.Instantiate(this.GhostLounch6);
         }
         if (laiks.LevelUp == 15)
         {
             if (laiks.Cik3 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
             if (laiks.Cik6 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch6);
+                UnityEngine.Object.Instantiate(this.GhostLounch6);
         }
         if (laiks.LevelUp == 16)
         {
             if (laiks.Cik3 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
             if (laiks.Cik6 <= 1)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch6);
+                UnityEngine.Object.Instantiate(this.GhostLounch6);
         }
         if (laiks.LevelUp == 17)
         {
             if (laiks.Cik3 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
             if (laiks.Cik6 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch6);
+                UnityEngine.Object.Instantiate(this.GhostLounch6);
         }
         if (laiks.LevelUp == 18)
         {
             if (laiks.Cik3 <= 4)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 4)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
             if (laiks.Cik6 <= 2)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch6);
+                UnityEngine.Object.Instantiate(this.GhostLounch6);
         }
         if (laiks.LevelUp == 19)
         {
             if (laiks.Cik3 <= 4)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+                UnityEngine.Object.Instantiate(this.GhostLounch3);
             if (laiks.Cik4 <= 4)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+                UnityEngine.Object.Instantiate(this.GhostLounch4);
             if (laiks.Cik5 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+                UnityEngine.Object.Instantiate(this.GhostLounch5);
             if (laiks.Cik6 <= 3)
-                UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch6);
+                UnityEngine.Object.Instantiate(this.GhostLounch6);
         }
         // Level 20 is the last; any higher LevelUp spawns nothing.
         if (laiks.LevelUp != 20)
             return;
         if (laiks.Cik3 <= 4)
-            UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch3);
+            UnityEngine.Object.Instantiate(this.GhostLounch3);
         if (laiks.Cik4 <= 4)
-            UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch4);
+            UnityEngine.Object.Instantiate(this.GhostLounch4);
         if (laiks.Cik5 <= 4)
-            UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch5);
+            UnityEngine.Object.Instantiate(this.GhostLounch5);
         if (laiks.Cik6 > 4)
             return;
-        UnityEngine.Object.Instantiate((UnityEngine.Object) this.GhostLounch6);
+        UnityEngine.Object.Instantiate(this.GhostLounch6);
     }
 
     /// <summary>
@@ -423,9 +422,9 @@ public class laiks : MonoBehaviour
         ScoreSystem.dziviba = 100;
     }
 
-    public virtual void Submarine() => UnityEngine.Object.Instantiate((UnityEngine.Object) this.SubmarineObj);
+    public virtual void Submarine() => UnityEngine.Object.Instantiate(this.SubmarineObj);
 
-    public virtual void JumpSkanjaPalaist() => UnityEngine.Object.Instantiate((UnityEngine.Object) this.JumpSkanja);
+    public virtual void JumpSkanjaPalaist() => UnityEngine.Object.Instantiate(this.JumpSkanja);
 
     public virtual void Main()
     {

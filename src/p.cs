@@ -23,7 +23,7 @@ public class p : MonoBehaviour
 
     public p() => this.change = true;
 
-    public virtual void Start() => this.StartCoroutine_Auto(this.changeTexture());
+    public virtual void Start() => this.StartCoroutine(this.changeTexture());
 
     public virtual void Update()
     {
@@ -33,16 +33,16 @@ public class p : MonoBehaviour
     {
         while (this.change)
         {
-            yield return (object) new WaitForSeconds(0.1f);
+            yield return new WaitForSeconds(0.1f);
             Color color = this.GetComponent<Renderer>().material.color;
             // Alpha is forced to 1 each cycle so the material stays opaque.
             color.a = 1f;
             this.GetComponent<Renderer>().material.color = color;
-            this.GetComponent<Renderer>().material.mainTexture = (Texture) this.texture1;
-            yield return (object) new WaitForSeconds(0.1f);
-            this.GetComponent<Renderer>().material.mainTexture = (Texture) this.texture2;
-            yield return (object) new WaitForSeconds(0.1f);
-            this.GetComponent<Renderer>().material.mainTexture = (Texture) this.texture3;
+            this.GetComponent<Renderer>().material.mainTexture = this.texture1;
+            yield return new WaitForSeconds(0.1f);
+            this.GetComponent<Renderer>().material.mainTexture = this.texture2;
+            yield return new WaitForSeconds(0.1f);
+            this.GetComponent<Renderer>().material.mainTexture = this.texture3;
         }
     }
 

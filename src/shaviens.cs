@@ -19,10 +19,10 @@ public class shaviens : MonoBehaviour
         this.transform.position = this.transform.position + this.transform.forward * Time.deltaTime;
         // While within 6 units of the player it keeps flying; once farther it spawns saviens and
         // removes itself.
-        if ((double) Vector3.Distance(this.transform.position, this.Player.position) < 6.0)
+        if (Vector3.Distance(this.transform.position, this.Player.position) < 6f)
             return;
-        UnityEngine.Object.Instantiate((UnityEngine.Object) this.saviens);
-        UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+        UnityEngine.Object.Instantiate(this.saviens);
+        UnityEngine.Object.Destroy(this.gameObject);
     }
 
     public virtual void Main()

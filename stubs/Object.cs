@@ -111,7 +111,6 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
 
-        public void StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Time.time + time, rate = repeatRate });
