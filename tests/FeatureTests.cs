@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test for each job of the game, driven as the example's commands drive it.</summary>
-public class JobTests : Play
+/// <summary>One test for each feature of the game, driven as the example's commands drive it.</summary>
+public class FeatureTests : Play
 {
     [Fact]
     public void StartMenuAndLevelChoice()
